@@ -576,22 +576,14 @@ public class PopupConfiguration : MonoBehaviour
 		return instance.statisticsNumberDark;
 	}
 	
-	/// <summary>
-	/// The light statistics number font is served from pageCounterFont, not from
-	/// statisticsNumberFontLight.
-	/// </summary>
 	public static CCFont StatisticsNumbersFontLight()
 	{
-		return instance.pageCounterFont;
+		return instance.statisticsNumberFontLight;
 	}
 	
-	/// <summary>
-	/// The dark statistics number font is also served from pageCounterFont, not from
-	/// statisticsNumberFontDark.
-	/// </summary>
 	public static CCFont StatisticsNumbersFontDark()
 	{
-		return instance.pageCounterFont;
+		return instance.statisticsNumberFontDark;
 	}
 	
 	#endregion

@@ -1,0 +1,6 @@
+public enum Animations
+{
+    FullWaterBucket,
+    Sleep,
+    WakeUp
+}

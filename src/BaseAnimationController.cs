@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BaseAnimationController : MonoBehaviour
+{
+    public bool isBaby;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Challenge : MonoBehaviour
+{
+    public int goal;
+    public int progress;
+}

@@ -1,0 +1,8 @@
+public enum Environments
+{
+    kUndefined,
+    kFarm,
+    kPirate,
+    kWildWest,
+    kWinter
+}

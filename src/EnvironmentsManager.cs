@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EnvironmentsManager : MonoBehaviour
+{
+    public Environments CurrentEnvironment = Environments.kFarm;
+}

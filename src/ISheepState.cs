@@ -1,0 +1,6 @@
+public interface ISheepState
+{
+    bool abortableByOtherState { get; }
+
+    void EnterState(SheepStateMachine stateMachine);
+}

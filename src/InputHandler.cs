@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A tap target: the object that items are used on.
+/// </summary>
+public class InputHandler : MonoBehaviour
+{
+}

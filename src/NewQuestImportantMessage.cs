@@ -1,0 +1,10 @@
+using System;
+using UnityEngine;
+
+public class NewQuestImportantMessage : MonoBehaviour
+{
+    [Serializable]
+    public class Data
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+public class PopupCloudStorageExtended : Popup
+{
+    [Serializable]
+    public class PopupCloudStorageExtendedConfig
+    {
+    }
+}

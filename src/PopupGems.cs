@@ -1,0 +1,33 @@
+/// <summary>
+/// The gem shop. An unpaid gem pack leaves it open.
+/// </summary>
+public class PopupGems : Popup
+{
+    public void Cancel()
+    {
+        Close();
+        PopupQueue.PopupGemsParameters parameters = (PopupQueue.PopupGemsParameters)Parameters;
+        if (parameters.CallbackCancel != null)
+        {
+            parameters.CallbackCancel();
+        }
+    }
+
+    public void BuyGemPack()
+    {
+        GlobalGameObjects.InAppPurchaseManager.RequestPurchase(InAppPurchaseData.Identifier.kGemPack);
+    }
+
+    /// <summary>
+    /// Called by InAppPurchaseManager once a paid gem pack's gems are added.
+    /// </summary>
+    public void OnGemPackPurchased()
+    {
+        Close();
+        PopupQueue.PopupGemsParameters parameters = (PopupQueue.PopupGemsParameters)Parameters;
+        if (parameters.CallbackSuccess != null)
+        {
+            parameters.CallbackSuccess();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+public class PopupGoogleGiftOverview : Popup
+{
+    [Serializable]
+    public class GifOverviewConfig
+    {
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PopupProvider : MonoBehaviour
+{
+    public Material materialChallengeTitle;
+}

@@ -1,0 +1,9 @@
+using System;
+
+public class PopupSocialRequest : Popup
+{
+    [Serializable]
+    public class PopupSocialRequestConfig
+    {
+    }
+}

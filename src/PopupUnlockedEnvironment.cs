@@ -1,0 +1,9 @@
+using System;
+
+public class PopupUnlockedEnvironment : Popup
+{
+    [Serializable]
+    public class PopupUnlockedEnvironmentParams
+    {
+    }
+}

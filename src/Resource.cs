@@ -1,0 +1,5 @@
+public enum Resource
+{
+    Coin,
+    Gem
+}

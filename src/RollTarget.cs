@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class RollTarget : MonoBehaviour
+{
+    public string defaultAnimation;
+}

@@ -1,0 +1,9 @@
+public class SheepNeedSolution
+{
+    public enum Solution
+    {
+        kWaterBucket,
+        kHat,
+        kColor
+    }
+}
