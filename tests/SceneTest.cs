@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Http;
 using System.Reflection;
 using System.Reflection.Emit;
 using UnityEngine;
@@ -17,11 +19,11 @@ public abstract class SceneTest : IDisposable
 
     protected SceneTest()
     {
+        // No test reaches out: downloads go to a closed port on this machine unless a test
+        // points the proxy at its own server.
+        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:9");
         SceneRunner.Clear();
-        ResetStatics(typeof(Config).Assembly);
-        ResetStatics(typeof(SceneRunner).Assembly);
-        ResetStaticsOf(typeof(hgutil.AdManager).BaseType);
-        SceneRunner.PersistentDataPath = mDataPath;
+        ResetStatics();
         SceneBuilder.Build();
     }
 
@@ -42,6 +44,17 @@ public abstract class SceneTest : IDisposable
         }
     }
 
+    /// <summary>
+    /// Static state back to a fresh launch's, and this test's persistentDataPath.
+    /// </summary>
+    protected void ResetStatics()
+    {
+        ResetStatics(typeof(Config).Assembly);
+        ResetStatics(typeof(SceneRunner).Assembly);
+        ResetStaticsOf(typeof(hgutil.AdManager).BaseType);
+        SceneRunner.PersistentDataPath = mDataPath;
+    }
+
     private static void ResetStatics(Assembly assembly)
     {
         foreach (Type type in assembly.GetTypes())
@@ -55,9 +68,15 @@ public abstract class SceneTest : IDisposable
 
     private static void ResetStaticsOf(Type type)
     {
-        foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+        // A type with static readonly fields is left alone: compiled code may hold their values.
+        FieldInfo[] fields = type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+        if (Array.Exists(fields, field => field.IsInitOnly))
         {
-            if (!field.IsLiteral && !field.IsInitOnly)
+            return;
+        }
+        foreach (FieldInfo field in fields)
+        {
+            if (!field.IsLiteral)
             {
                 field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
             }
