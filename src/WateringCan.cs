@@ -3,8 +3,6 @@ using UnityEngine;
 
 public class WateringCan : MonoBehaviour
 {
-    private const float POUR_DURATION = 1f;
-
     /// <summary>
     /// Stands at position scaled to size, pours amount times, then goes back to the pool.
     /// </summary>
@@ -20,15 +18,10 @@ public class WateringCan : MonoBehaviour
         Animator animator = GetComponent<Animator>();
         for (int i = 0; i < amount; i++)
         {
-            if (animator != null)
-            {
-                animator.Play("Pour");
-            }
-            float time = 0f;
-            while (time < POUR_DURATION)
+            animator.Play("Pour");
+            while (animator.GetCurrentAnimatorStateInfo(0).normalizedTime < 1f)
             {
                 yield return null;
-                time += Time.deltaTime;
             }
         }
         gameObject.SetActive(false);
