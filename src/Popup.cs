@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 public class Popup : MonoBehaviour
@@ -8,6 +9,18 @@ public class Popup : MonoBehaviour
     {
         Destroy(gameObject);
         PopupQueue.OnPopupClosed();
+    }
+
+    /// <summary>
+    /// Closes, then calls the button's callback if it is set.
+    /// </summary>
+    protected void Close(Action callback)
+    {
+        Close();
+        if (callback != null)
+        {
+            callback();
+        }
     }
 
     /// <summary>

@@ -5,12 +5,7 @@ public class PopupGems : Popup
 {
     public void Cancel()
     {
-        Close();
-        PopupQueue.PopupGemsParameters parameters = (PopupQueue.PopupGemsParameters)Parameters;
-        if (parameters.CallbackCancel != null)
-        {
-            parameters.CallbackCancel();
-        }
+        Close(((PopupQueue.PopupGemsParameters)Parameters).CallbackCancel);
     }
 
     public void BuyGemPack()
@@ -23,11 +18,6 @@ public class PopupGems : Popup
     /// </summary>
     public void OnGemPackPurchased()
     {
-        Close();
-        PopupQueue.PopupGemsParameters parameters = (PopupQueue.PopupGemsParameters)Parameters;
-        if (parameters.CallbackSuccess != null)
-        {
-            parameters.CallbackSuccess();
-        }
+        Close(((PopupQueue.PopupGemsParameters)Parameters).CallbackSuccess);
     }
 }

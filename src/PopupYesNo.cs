@@ -2,21 +2,11 @@ public class PopupYesNo : Popup
 {
     public void Confirm()
     {
-        Close();
-        PopupQueue.PopupYesNoParameters parameters = (PopupQueue.PopupYesNoParameters)Parameters;
-        if (parameters.CallbackConfirm != null)
-        {
-            parameters.CallbackConfirm();
-        }
+        Close(((PopupQueue.PopupYesNoParameters)Parameters).CallbackConfirm);
     }
 
     public void Cancel()
     {
-        Close();
-        PopupQueue.PopupYesNoParameters parameters = (PopupQueue.PopupYesNoParameters)Parameters;
-        if (parameters.CallbackCancel != null)
-        {
-            parameters.CallbackCancel();
-        }
+        Close(((PopupQueue.PopupYesNoParameters)Parameters).CallbackCancel);
     }
 }
