@@ -7,12 +7,6 @@ namespace hgutil
     {
         private static bool mPays;
 
-        // Explicit so that re-running the type initializer puts the store back to unpaid.
-        static Store()
-        {
-            mPays = false;
-        }
-
         public static void SetPays(bool pays)
         {
             mPays = pays;
