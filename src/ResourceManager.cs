@@ -19,7 +19,7 @@ public class ResourceManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Spends the amount. track marks spending that the caller reports to analytics itself.
+    /// Spends the amount; the caller reports the spending to analytics itself.
     /// </summary>
     public void UseResource(Resource resource, int amount, bool track)
     {
