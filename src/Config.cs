@@ -724,6 +724,7 @@ public class Config : MonoBehaviour, ISavegameSerializeable
 
         mRemovePopupOpen = false;
         mPausedGame = false;
+        mPausePriority = 0;
     }
 }
 

@@ -265,7 +265,7 @@ public class SettingsTests : SceneTest
         Config.OnAdsEnabled += () => mCalls++;
         Config.OnAdsDisabled += () => mCalls++;
         Config.OnLayoutChanged += () => mCalls++;
-        Config.PauseGame(true);
+        Config.PauseGame(true, 2);
         Config.RemoveAdsRequest();
         PopupQueue.GetCurrentPopup().Close();
         Config.RemoveAdsRequest();
@@ -278,6 +278,8 @@ public class SettingsTests : SceneTest
         Bus("Music").isPaused = false;
         Config.PauseGame(true);
         Assert.True(Bus("Music").isPaused);
+        Config.PauseGame(false);
+        Assert.False(Bus("Music").isPaused);
         Config.RemoveAdsRequest();
         Assert.NotNull(PopupQueue.GetCurrentPopup());
     }
