@@ -132,7 +132,7 @@ public abstract class ShopItem : MonoBehaviour, IComparable, IIconSupplier, ISav
             // more leaves the item ready.
             if (!mIsInCooldown && value < 1f)
             {
-                StartCoroutine(StartCooldown(value));
+                mCooldownCoroutine = StartCoroutine(StartCooldown(value));
             }
         }
     }
@@ -213,6 +213,7 @@ public abstract class ShopItem : MonoBehaviour, IComparable, IIconSupplier, ISav
     private float mCooldownProgress = 1f;
     private bool mChargesAreReloading = false;
     private bool mIsInCooldown = false;
+    private Coroutine mCooldownCoroutine;
     private bool _isLocked = true;
     [HideInInspector]
     public Requirement[] Requirements;
@@ -364,8 +365,12 @@ public abstract class ShopItem : MonoBehaviour, IComparable, IIconSupplier, ISav
             GoogleAnalyticsHandler.LogEvent("PURCHASED_CATEGORY_" + shopCategory, identifier, amountPayed);
             GoogleAnalyticsHandler.LogEvent("ITEM_PURCHASED", identifier, amountPayed);
 
-            // Every successful use restarts the cooldown from zero.
-            StartCoroutine(StartCooldown(0));
+            // Every successful use restarts the cooldown from zero, in place of a running one.
+            if (mIsInCooldown)
+            {
+                StopCoroutine(mCooldownCoroutine);
+            }
+            mCooldownCoroutine = StartCoroutine(StartCooldown(0));
             SocialQuestManager.CallEvent(new SocialQuestManager.PurchaseAItemEvent());
 
             UpdateChallenges(numUsed, target);
@@ -512,6 +517,7 @@ public abstract class ShopItem : MonoBehaviour, IComparable, IIconSupplier, ISav
     {
         if (mIsInCooldown)
         {
+            StopCoroutine(mCooldownCoroutine);
             mIsInCooldown = false;
             mCooldownProgress = 1f;
         }

@@ -188,6 +188,8 @@ public class ShopTests : SceneTest
         Assert.Equal(8, Gems);
         Assert.Equal(2, mPill.uses);
         Assert.Contains("SPENT_RESOURCE_GEM|skip cooldown|2", Analytics.Events);
+        Frames(60, 1f);
+        Assert.True(mPill.IsInCooldown());
     }
 
     [Fact]

@@ -1,4 +1,4 @@
-// Stand-in for Unity's MonoBehaviour: a script component that can run coroutines.
+// Stand-in for Unity's MonoBehaviour: a script component that can run and stop coroutines.
 using System.Collections;
 
 namespace UnityEngine
@@ -17,6 +17,11 @@ namespace UnityEngine
                 SceneRunner.sCoroutines.Add(coroutine);
             }
             return coroutine;
+        }
+
+        public void StopCoroutine(Coroutine routine)
+        {
+            SceneRunner.sCoroutines.Remove(routine);
         }
     }
 }

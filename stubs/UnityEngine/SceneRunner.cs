@@ -16,7 +16,7 @@ namespace UnityEngine
             Environment.GetEnvironmentVariable("PERSISTENT_DATA_PATH") ?? Path.Combine(Directory.GetCurrentDirectory(), "SaveData");
 
         /// <summary>
-        /// One frame: pending Starts, Updates, one step of each coroutine begun before this frame,
+        /// One frame: pending Starts, Updates, one step of each coroutine begun before this frame and not stopped,
         /// then the animators' time.
         /// </summary>
         public static void Step(float deltaTime)
@@ -40,6 +40,10 @@ namespace UnityEngine
             }
             foreach (Coroutine coroutine in coroutines)
             {
+                if (!sCoroutines.Contains(coroutine))
+                {
+                    continue;
+                }
                 if (coroutine.mOwner.mDestroyed || (coroutine.mOwner.IsRunning && !coroutine.mRoutine.MoveNext()))
                 {
                     sCoroutines.Remove(coroutine);
