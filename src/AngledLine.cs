@@ -112,4 +112,10 @@ public class AngledLine : MonoBehaviour
 
         gameObject.layer = LayerMask.NameToLayer("UI");
     }
+
+    void OnDestroy()
+    {
+        Destroy(mMesh);
+        Destroy(mMaterial);
+    }
 }

@@ -29,10 +29,15 @@ namespace UnityEngine
         public static T[] FindObjectsOfType<T>() where T : Object => SceneRunner.sObjects.Where(g => g.activeInHierarchy).SelectMany(g => g.mComponents).OfType<T>().ToArray();
 
         /// <summary>
-        /// Acts at once. A GameObject takes its components and children with it.
+        /// Acts at once. A GameObject takes its components and children with it, and its awoken
+        /// scripts get OnDestroy. Null is ignored.
         /// </summary>
         public static void Destroy(Object obj)
         {
+            if (ReferenceEquals(obj, null))
+            {
+                return;
+            }
             if (obj is GameObject gameObject)
             {
                 foreach (Transform child in gameObject.transform.mChildren.ToList())
@@ -41,6 +46,10 @@ namespace UnityEngine
                 }
                 foreach (Component component in gameObject.mComponents)
                 {
+                    if (component.mAwoken)
+                    {
+                        SceneRunner.Send(component, "OnDestroy");
+                    }
                     component.mDestroyed = true;
                 }
                 gameObject.transform.parent = null;
