@@ -16,8 +16,8 @@ namespace UnityEngine
             Environment.GetEnvironmentVariable("PERSISTENT_DATA_PATH") ?? Path.Combine(Directory.GetCurrentDirectory(), "SaveData");
 
         /// <summary>
-        /// One frame: pending Starts, Updates, one step of each coroutine begun before this frame and not stopped,
-        /// then the animators' time.
+        /// One frame: pending Starts, Updates, one step of each coroutine begun before this frame and
+        /// not stopped, then the animators' time.
         /// </summary>
         public static void Step(float deltaTime)
         {
