@@ -237,7 +237,7 @@ public class Config : MonoBehaviour, ISavegameSerializeable
             mDefaultBusVolumes.Add(allGroupBusses[i], DarkTonic.MasterAudio.MasterAudio.GrabBusByName(allGroupBusses[i]).volume);
         }
 
-        string module = hginternal.AbstractManager<hgutil.AdManager, hginternal.AdConnector, hgutil.AdManager.Delegate>.Instance.GetModuleType("AdmobDFP");
+        string module = hgutil.AdManager.Instance.GetModuleType("AdmobDFP");
 
         // An ad module type of "dummy", or an empty or null type, means no banner provider is
         // configured.
@@ -254,7 +254,7 @@ public class Config : MonoBehaviour, ISavegameSerializeable
 
         if (HasAds == true)
         {
-            hginternal.AbstractManager<hgutil.AdManager, hginternal.AdConnector, hgutil.AdManager.Delegate>.Instance.RequestAd(null);
+            hgutil.AdManager.Instance.RequestAd(null);
             // Visibility is set before Recalculate so the layout is computed with the banner's
             // final state, and listeners are told only after that.
             SetAdVisibility(showIfAvailable);
@@ -281,12 +281,12 @@ public class Config : MonoBehaviour, ISavegameSerializeable
 
     private static void SetAdVisibility(bool visible)
     {
-        hginternal.AbstractManager<hgutil.AdManager, hginternal.AdConnector, hgutil.AdManager.Delegate>.Instance.SetAdVisibility(visible, null);
+        hgutil.AdManager.Instance.SetAdVisibility(visible, null);
     }
 
     public static bool GetAdVisibility()
     {
-        return hginternal.AbstractManager<hgutil.AdManager, hginternal.AdConnector, hgutil.AdManager.Delegate>.Instance.GetAdVisibility(null);
+        return hgutil.AdManager.Instance.GetAdVisibility(null);
     }
 
     /// <summary>
@@ -326,7 +326,7 @@ public class Config : MonoBehaviour, ISavegameSerializeable
             {
                 if (mAdHeight < 0)
                 {
-                    mAdHeight = hginternal.AbstractManager<hgutil.AdManager, hginternal.AdConnector, hgutil.AdManager.Delegate>.Instance.GetAdDimension(null).y;
+                    mAdHeight = hgutil.AdManager.Instance.GetAdDimension(null).y;
                 }
                 return mAdHeight;
             }
@@ -378,7 +378,7 @@ public class Config : MonoBehaviour, ISavegameSerializeable
 	{
 		mRemovePopupOpen = false;
 		HasAds = false;
-		hginternal.AbstractManager<hgutil.AdManager, hginternal.AdConnector, hgutil.AdManager.Delegate>.Instance.StopRemoveAdButtonAnimation(true, null);
+		hgutil.AdManager.Instance.StopRemoveAdButtonAnimation(true, null);
 		SetAdVisibility(false);
 		ScreenHelper.Recalculate();
 		if(OnAdsDisabled != null)
@@ -422,7 +422,7 @@ public class Config : MonoBehaviour, ISavegameSerializeable
     public static void OnRemoveAdsFailed()
     {
         mRemovePopupOpen = false;
-		hginternal.AbstractManager<hgutil.AdManager, hginternal.AdConnector, hgutil.AdManager.Delegate>.Instance.StopRemoveAdButtonAnimation(true, null);
+		hgutil.AdManager.Instance.StopRemoveAdButtonAnimation(true, null);
     }
 
     /// <summary>
@@ -436,7 +436,7 @@ public class Config : MonoBehaviour, ISavegameSerializeable
     private static void OnRemoveAdsCanceled()
     {
         mRemovePopupOpen = false;
-		hginternal.AbstractManager<hgutil.AdManager, hginternal.AdConnector, hgutil.AdManager.Delegate>.Instance.StopRemoveAdButtonAnimation(true, null);
+		hgutil.AdManager.Instance.StopRemoveAdButtonAnimation(true, null);
     }
 
     /// <summary>
