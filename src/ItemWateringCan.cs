@@ -30,8 +30,8 @@ public class ItemWateringCan : ItemPlaceable
                     ? 1f
                     : Mathf.Max(pod.size.x, pod.size.y);
 
-                UnityEngine.Object wateringCan = ObjectPool.GetInstance().GetObject(ObjectPool.ObjectType.kConsumableWateringCan, position: ((Vector3?)position));
-                ((GameObject)wateringCan).GetComponent<WateringCan>().PlayAnimation(amount, position, size);
+                GameObject wateringCan = ObjectPool.GetInstance().GetObject(ObjectPool.ObjectType.kConsumableWateringCan, position);
+                wateringCan.GetComponent<WateringCan>().PlayAnimation(amount, position, size);
 
                 // Returning amount makes the shop count it as uses for challenge progress.
                 return amount;
