@@ -646,8 +646,7 @@ public abstract class ShopItem : MonoBehaviour, IComparable, IIconSupplier, ISav
         // The popup price covers both the cooldown skip and any resources the player lacks.
         int missingResourcesGemCost = ResourceManager.GetMissingResourcesAsGemCosts(itemPrice);
         int combinedGemCosts = gemCosts + missingResourcesGemCost;
-        Action confirm = null;
-        confirm = delegate
+        Action confirm = delegate
         {
             // Gems are checked when confirming, not when the popup opens, since the balance can
             // change while it is shown.
