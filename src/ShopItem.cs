@@ -684,7 +684,7 @@ public abstract class ShopItem : MonoBehaviour, IComparable, IIconSupplier, ISav
         // For example, 95 s remaining is shown as 1:35; the minutes are not capped at 59.
         TimeSpan timeSpan = TimeSpan.FromSeconds(Mathf.RoundToInt(cooldownDuration * (1 - mCooldownProgress)));
 
-        string text2 = string.Format("{0}:{1:00}", (int)timeSpan.TotalMinutes, timeSpan.Seconds);
+        string remainingTime = string.Format("{0}:{1:00}", (int)timeSpan.TotalMinutes, timeSpan.Seconds);
 
         string title;
         string text;
@@ -692,12 +692,12 @@ public abstract class ShopItem : MonoBehaviour, IComparable, IIconSupplier, ISav
         if (missingResourcesGemCost > 0)
         {
             title = Language.GetStringWithParams("T_POPUP_BUY_INSTANTLY_TITLE", "number", combinedGemCosts.ToString());
-            text = Language.GetStringWithParams("T_POPUP_BUY_INSTANTLY_TEXT", "number", text2);
+            text = Language.GetStringWithParams("T_POPUP_BUY_INSTANTLY_TEXT", "number", remainingTime);
         }
         else
         {
             title = Language.GetStringWithParams("T_POPUP_SKIP_COOLDOWN", "number", combinedGemCosts.ToString());
-            text = Language.GetStringWithParams("T_POPUP_SKIP_COOLDOWN_MIN", "number", text2);
+            text = Language.GetStringWithParams("T_POPUP_SKIP_COOLDOWN_MIN", "number", remainingTime);
         }
         
 
